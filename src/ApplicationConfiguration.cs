@@ -5,6 +5,8 @@ internal static class ApplicationConfiguration
         Application.EnableVisualStyles();
         // Must be called before any window is created, or it throws.
         Application.SetCompatibleTextRenderingDefault(false);
+#if !NETFRAMEWORK
         Application.SetHighDpiMode(HighDpiMode.SystemAware);
+#endif
     }
 }

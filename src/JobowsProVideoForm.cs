@@ -48,9 +48,8 @@ public sealed class JobowsProVideoForm : JobowsVideoFormBase
                 break;
             case 5:
             {
-                using Font headline = new("Segoe UI", 24f, FontStyle.Bold);
-                DrawCentered(g, "Priority support,", headline, alpha, centerY - 50);
-                DrawCentered(g, "whenever you need it.", headline, alpha, centerY - 5);
+                DrawCentered(g, "Priority support,", new Font("Segoe UI", 24f, FontStyle.Bold), alpha, centerY - 50);
+                DrawCentered(g, "whenever you need it.", new Font("Segoe UI", 24f, FontStyle.Bold), alpha, centerY - 5);
                 break;
             }
             case 6:
