@@ -202,7 +202,7 @@ namespace Jobows
                 // with, and overrides the grid slot.
                 if (JobowsSettings.Instance.IconPositions.TryGetValue(app.Name, out var saved)) btn.Location = saved;
                 btn.Click += (s, e) => {
-                    // A drag ends with mouse-up, which WinForms follows with a Click; this flag
+                    // The release that ends a drag also raises a Click; this flag
                     // swallows that one Click so dropping an icon does not launch it.
                     if (_iconWasDragged) { _iconWasDragged = false; return; }
                     var u = (btn.Tag as string);
@@ -229,7 +229,13 @@ namespace Jobows
             holdTimer.Tick += (s, e) =>
             {
                 holdTimer.Stop();
+                // Click comes before MouseUp, so a click that opened a dialog leaves the timer
+                // running; the hold counts only while the button still holds the mouse.
+                if (!button.Capture) return;
                 armed = true;
+                // Set here and cleared by the Click that the release raises before MouseUp, so the
+                // release that ends a drag does not also open the app.
+                _iconWasDragged = true;
                 button.BackColor = Color.FromArgb(255, 235, 190);
                 button.Cursor = Cursors.SizeAll;
             };
@@ -270,9 +276,6 @@ namespace Jobows
                 armed = false;
                 button.BackColor = originalBackColor;
                 button.Cursor = Cursors.Default;
-                // Set here and cleared by the next Click handler, so the release that ends a drag
-                // does not also open the app.
-                _iconWasDragged = true;
                 // The new position is saved immediately, so it survives a restart without any
                 // separate save step.
                 JobowsSettings.Instance.IconPositions[positionKey] = button.Location;
@@ -288,10 +291,13 @@ namespace Jobows
 
         private void UpdateBatteryStatus()
         {
-            var status = SystemInformation.PowerStatus;
+            PowerStatus? status;
+            // A platform that cannot report power (Mono on Linux throws) counts as one without a
+            // battery.
+            try { status = SystemInformation.PowerStatus; } catch (NotImplementedException) { status = null; }
             // On machines without a battery the indicator is hidden rather than showing a
             // meaningless percentage; this is rechecked every clock tick.
-            if (status.BatteryChargeStatus.HasFlag(BatteryChargeStatus.NoSystemBattery))
+            if (status is null || status.BatteryChargeStatus.HasFlag(BatteryChargeStatus.NoSystemBattery))
             {
                 trayButtonBattery.Visible = false;
                 return;
@@ -989,7 +995,7 @@ namespace Jobows
             appButtonJobstick.FlatStyle = FlatStyle.Flat;
             appButtonJobstick.Font = new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point);
             appButtonJobstick.ForeColor = Color.Black;
-            appButtonJobstick.Image = JobstickIcon.CreateBitmap(56);
+            appButtonJobstick.Image = JobowsLogo.CreateBitmap(56);
             appButtonJobstick.ImageAlign = ContentAlignment.TopCenter;
             appButtonJobstick.Location = new Point(115, 280);
             appButtonJobstick.Name = "appButtonJobstick";
