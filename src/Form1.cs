@@ -202,8 +202,8 @@ namespace Jobows
                 // with, and overrides the grid slot.
                 if (JobowsSettings.Instance.IconPositions.TryGetValue(app.Name, out var saved)) btn.Location = saved;
                 btn.Click += (s, e) => {
-                    // The release that ends a drag also raises a Click; this flag
-                    // swallows that one Click so dropping an icon does not launch it.
+                    // The release that ends a drag also raises a Click; this flag swallows that one
+                    // Click so dropping an icon does not launch it.
                     if (_iconWasDragged) { _iconWasDragged = false; return; }
                     var u = (btn.Tag as string);
                     if (!string.IsNullOrEmpty(u)) LaunchUrl(u);
