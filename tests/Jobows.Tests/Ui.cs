@@ -38,6 +38,20 @@ internal static class Ui
         File.Delete(StubLog);
         if (json is null) File.Delete(SettingsFile); else File.WriteAllText(SettingsFile, json);
         JobowsSettings.Initialize();
+
+        // A window that no step answers would hold its modal loop for good: after 20 s it is
+        // closed, and the next Press fails with what it said.
+        var watchdog = new System.Windows.Forms.Timer { Interval = 20000 };
+        watchdog.Tick += (s, e) =>
+        {
+            foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+            {
+                Failures.Add(new TimeoutException($"{form.GetType().Name} left open: {string.Join(" | ", All<Label>(form).Select(l => l.Text))}"));
+                form.Close();
+            }
+        };
+        Timers.Add(watchdog);
+        watchdog.Start();
     }
 
     /// <summary>Shows the desktop and gets past its lock screen.</summary>
