@@ -23,7 +23,10 @@ public class JobowsSettings
     public string Theme { get; set; } = "Blue";
     public string ClaudeApiKey { get; set; } = string.Empty;
 
-    /// <summary>SHA-256 hash of the lock screen password. Empty = no password set.</summary>
+    /// <summary>
+    /// Salted PBKDF2 hash of the lock screen password, as "salt:hash" in hex. Empty = no password
+    /// set; a bare hex string is an unsalted SHA-256 hash saved by an earlier version.
+    /// </summary>
     public string LockScreenPasswordHash { get; set; } = string.Empty;
     public Dictionary<string, System.Drawing.Point> IconPositions { get; set; } = new();
     public string WallpaperPath { get; set; } = string.Empty;
@@ -112,22 +115,35 @@ public class JobowsSettings
     /// </summary>
     public bool HasLockScreenPassword => !string.IsNullOrEmpty(LockScreenPasswordHash);
 
-    public void SetLockScreenPassword(string plainPassword) =>
-        LockScreenPasswordHash = HashPassword(plainPassword);
+    public void SetLockScreenPassword(string plainPassword)
+    {
+        var salt = new byte[16];
+        using (var random = System.Security.Cryptography.RandomNumberGenerator.Create()) random.GetBytes(salt);
+        LockScreenPasswordHash = HashPassword(plainPassword, salt);
+    }
 
     public void ClearLockScreenPassword() => LockScreenPasswordHash = string.Empty;
 
-    public bool VerifyLockScreenPassword(string plainPassword) =>
-        HashPassword(plainPassword) == LockScreenPasswordHash;
+    public bool VerifyLockScreenPassword(string plainPassword)
+    {
+        int colon = LockScreenPasswordHash.IndexOf(':');
+        if (colon < 0)
+        {
+            // An unsalted hash from an earlier version still unlocks until a new password is set.
+            var bytes = System.Text.Encoding.UTF8.GetBytes(plainPassword);
+            return Convert.ToHexString(System.Security.Cryptography.SHA256.HashData(bytes)) == LockScreenPasswordHash;
+        }
+        return HashPassword(plainPassword, Convert.FromHexString(LockScreenPasswordHash.Substring(0, colon))) == LockScreenPasswordHash;
+    }
 
     /// <summary>
-    /// Returns uppercase hex of the unsalted SHA-256 digest, so equal passwords always produce
-    /// equal stored strings.
+    /// Returns "salt:hash" in uppercase hex: PBKDF2 with HMAC-SHA256 over the salt, so equal
+    /// passwords with different salts produce different stored strings.
     /// </summary>
-    private static string HashPassword(string plainPassword)
+    private static string HashPassword(string plainPassword, byte[] salt)
     {
-        var bytes = System.Text.Encoding.UTF8.GetBytes(plainPassword);
-        var hash = System.Security.Cryptography.SHA256.HashData(bytes);
-        return Convert.ToHexString(hash);
+        using var pbkdf2 = new System.Security.Cryptography.Rfc2898DeriveBytes(
+            plainPassword, salt, 100_000, System.Security.Cryptography.HashAlgorithmName.SHA256);
+        return Convert.ToHexString(salt) + ":" + Convert.ToHexString(pbkdf2.GetBytes(32));
     }
 }

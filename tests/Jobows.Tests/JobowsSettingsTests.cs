@@ -42,6 +42,17 @@ public class JobowsSettingsTests
         Assert.True(settings.VerifyLockScreenPassword("Open Sesame"));
         Assert.False(settings.VerifyLockScreenPassword("open sesame"));
         Assert.False(settings.VerifyLockScreenPassword(""));
+
+        // Salted: the same password set again is stored differently and still verifies.
+        var again = new JobowsSettings();
+        again.SetLockScreenPassword("Open Sesame");
+        Assert.NotEqual(settings.LockScreenPasswordHash, again.LockScreenPasswordHash);
+        Assert.True(again.VerifyLockScreenPassword("Open Sesame"));
+
+        // A file saved with the earlier unsalted SHA-256 hash still unlocks.
+        var saved = new JobowsSettings { LockScreenPasswordHash = "7CB89BE263253E2196661F303926CFB1BC662A607220486A69266DFFB737AF02" };
+        Assert.True(saved.VerifyLockScreenPassword("Open Sesame"));
+        Assert.False(saved.VerifyLockScreenPassword("open sesame"));
     }
 
     [Fact]
