@@ -90,9 +90,10 @@ namespace Jobows
                 try
                 {
                     // The file bytes are copied into memory first so the image does not keep the
-                    // wallpaper file locked while it is displayed; any unreadable or non-image
+                    // wallpaper file locked while it is displayed; the stream stays open with the
+                    // image, as GDI+ reads from it while drawing. Any unreadable or non-image
                     // file falls back to the painted gradient.
-                    using var ms = new MemoryStream(File.ReadAllBytes(path));
+                    var ms = new MemoryStream(File.ReadAllBytes(path));
                     _wallpaperImage = Image.FromStream(ms);
                 }
                 catch
