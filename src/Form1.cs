@@ -235,7 +235,8 @@ namespace Jobows
                 if (!button.Capture) return;
                 armed = true;
                 // Set here and cleared by the Click that the release raises before MouseUp, so the
-                // release that ends a drag does not also open the app.
+                // release that ends a drag does not also open the app; MouseUp clears it when the
+                // release falls outside the button and raises no Click.
                 _iconWasDragged = true;
                 button.BackColor = Color.FromArgb(255, 235, 190);
                 button.Cursor = Cursors.SizeAll;
@@ -275,6 +276,7 @@ namespace Jobows
                 // the position untouched, behaving as a normal click.
                 if (!armed) return;
                 armed = false;
+                _iconWasDragged = false;
                 button.BackColor = originalBackColor;
                 button.Cursor = Cursors.Default;
                 // The new position is saved immediately, so it survives a restart without any
