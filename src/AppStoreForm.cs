@@ -65,7 +65,10 @@ public class AppStoreForm : Form
     {
         if (appListPanel == null) return;
 
+        // Rows detached by Clear are disposed too, so their window handles do not pile up.
+        var oldRows = appListPanel.Controls.Cast<Control>().ToList();
         appListPanel.Controls.Clear();
+        foreach (var row in oldRows) row.Dispose();
         int yPos = 10;
 
         foreach (var app in _availableApps)
@@ -82,7 +85,10 @@ public class AppStoreForm : Form
     {
         if (installedListPanel == null) return;
 
+        // Rows detached by Clear are disposed too, so their window handles do not pile up.
+        var oldRows = installedListPanel.Controls.Cast<Control>().ToList();
         installedListPanel.Controls.Clear();
+        foreach (var row in oldRows) row.Dispose();
         int yPos = 10;
 
         // With nothing installed, a placeholder label stands in for the rows.

@@ -384,7 +384,8 @@ namespace Jobows
                     "New Update Available", MessageBoxButtons.YesNo, MessageBoxIcon.Information);
                 if (result == DialogResult.Yes)
                 {
-                    new UpdateCenterForm().ShowDialog(this);
+                    using var updateCenter = new UpdateCenterForm();
+                    updateCenter.ShowDialog(this);
                 }
             }
             else
@@ -417,7 +418,7 @@ namespace Jobows
         /// <summary>Opens the Jobows Store as a modal dialog over the desktop.</summary>
         private void OpenJobowsStore()
         {
-            var store = new AppStoreForm();
+            using var store = new AppStoreForm();
             store.ShowDialog(this);
             // Icons are rebuilt after the store closes because the store may change the allowed
             // app list.
@@ -433,7 +434,7 @@ namespace Jobows
                     "Jobows Pro Required", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            var jobstick = new JobstickForm();
+            using var jobstick = new JobstickForm();
             jobstick.ShowDialog(this);
         }
 
@@ -507,7 +508,7 @@ namespace Jobows
 
         private void OpenJobowsSettings()
         {
-            var settings = new JobowsSettingsForm();
+            using var settings = new JobowsSettingsForm();
             settings.ShowDialog(this);
             // Settings may change the edition or the wallpaper path, so both the wallpaper and the
             // bell are refreshed after the dialog closes.
