@@ -118,6 +118,8 @@ public class JobowsLockScreenForm : Form
         clockTimer = new System.Windows.Forms.Timer { Interval = 1000 };
         clockTimer.Tick += (_, _) => UpdateClock();
         clockTimer.Start();
+        // However the form was closed, the timer goes with it, so no Tick reaches a disposed form.
+        Disposed += (_, _) => clockTimer.Dispose();
 
         Resize += (_, _) => LayoutControls();
         Load += (_, _) =>
