@@ -30,11 +30,11 @@ public static class JobowsLogo
         // Handle
         int handleWidth = (int)(caseWidth * 0.34);
         int handleHeight = (int)(caseHeight * 0.55);
-        // The handle rectangle starts above the case and overlaps it by a quarter of its own
-        // height, so the upper half-arc meets the case top.
+        // The handle rectangle starts above the case and overlaps it by half of its own height,
+        // so the upper half-arc, which ends at the ellipse's middle, meets the case top.
         Rectangle handleRect = new(
             caseRect.X + (caseRect.Width - handleWidth) / 2,
-            caseRect.Top - handleHeight + (int)(handleHeight * 0.25),
+            caseRect.Top - handleHeight + (int)(handleHeight * 0.5),
             handleWidth,
             handleHeight);
         // Pen width scales with the logo: 260 px wide gives 2, 650 px gives 5; the minimum is 2.
