@@ -102,12 +102,13 @@ internal class JobowsMessageBoxForm : Form
             Controls.Add(messageLabel);
 
             // The footer follows the measured message, so the form height is 78 + message height +
-            // 26 + 60.
+            // 26 + 60 + 1; it stays one pixel inside the border drawn in Paint, as the padding keeps
+            // the docked header.
             int footerTop = messageLabel.Bottom + 26;
             Panel footerPanel = new()
             {
-                Location = new Point(0, footerTop),
-                Size = new Size(BoxWidth, 60),
+                Location = new Point(1, footerTop),
+                Size = new Size(BoxWidth - 2, 60),
                 BackColor = Color.FromArgb(246, 246, 246)
             };
             Controls.Add(footerPanel);
@@ -169,7 +170,7 @@ internal class JobowsMessageBoxForm : Form
             }
 
             // The client height is set last because it depends on the measured footer position.
-            ClientSize = new Size(BoxWidth, footerPanel.Bottom);
+            ClientSize = new Size(BoxWidth, footerPanel.Bottom + 1);
 
             Paint += (_, e) =>
             {
