@@ -1,5 +1,3 @@
-#pragma warning disable WFO5001
-
 using System.Drawing.Drawing2D;
 
 namespace Jobows;
