@@ -58,7 +58,7 @@ public class JobowsHelpForm : Form
         // with left and right anchors when the window grows.
         panel.Controls.Add(new Label
         {
-            Text = "Jobows 1",
+            Text = JobowsVersion.Current,
             Font = new System.Drawing.Font("Segoe UI", 18, FontStyle.Bold),
             ForeColor = Color.FromArgb(15, 28, 63),
             TextAlign = ContentAlignment.MiddleCenter,

@@ -6,7 +6,7 @@ namespace Jobows;
 public static class JobowsVersion
 {
     /// <summary>The version that is currently installed.</summary>
-    public const string Current = "Jobows " + "1";
+    public const string Current = "Jobows 1";
 
     /// <summary>
     /// Null together with UpdateAvailable = false and an empty NextVersionWhatsNew means no newer
