@@ -32,7 +32,7 @@ public static class JobowsLogo
         // so the upper half-arc, which ends at the ellipse's middle, meets the case top.
         Rectangle handleRect = new(
             caseRect.X + (caseRect.Width - handleWidth) / 2,
-            caseRect.Top - handleHeight + (int)(handleHeight * 0.5),
+            caseRect.Top - handleHeight + handleHeight / 2,
             handleWidth,
             handleHeight);
         // Pen width scales with the logo: 260 px wide gives 2, 650 px gives 5; the minimum is 2.
