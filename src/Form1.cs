@@ -206,8 +206,8 @@ namespace Jobows
                     // The release that ends a drag also raises a Click; this flag swallows that one
                     // Click so dropping an icon does not launch it.
                     if (_iconWasDragged) { _iconWasDragged = false; return; }
-                    var u = (btn.Tag as string);
-                    if (!string.IsNullOrEmpty(u)) LaunchUrl(u);
+                    var url = btn.Tag as string;
+                    if (!string.IsNullOrEmpty(url)) LaunchUrl(url);
                     else JobowsMessageBox.Show($"Opening {app.Name}...", app.Name, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 };
                 EnableHoldToMove(btn, app.Name);
