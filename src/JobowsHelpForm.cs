@@ -234,9 +234,8 @@ public class JobowsHelpForm : Form
                                   + "never touched."),
         };
 
-        // dy is the running top position; each section advances it by the title height plus the
+        // y is the running top position; each section advances it by the title height plus the
         // measured body height.
-        int dy = y;
         foreach (var (title, body) in sections)
         {
             panel.Controls.Add(new Label
@@ -244,10 +243,10 @@ public class JobowsHelpForm : Form
                 Text = title,
                 Font = new System.Drawing.Font("Segoe UI", 11, FontStyle.Bold),
                 ForeColor = Color.FromArgb(0, 120, 215),
-                Location = new Point(24, dy),
+                Location = new Point(24, y),
                 Size = new Size(560, 24),
             });
-            dy += 26;
+            y += 26;
             // The measuring font must match the body label's font. Otherwise the measured height
             // and the drawn text disagree, and the text is clipped or leaves gaps.
             using var measureFont = new System.Drawing.Font("Segoe UI", 9.5f);
@@ -260,12 +259,12 @@ public class JobowsHelpForm : Form
                 Text = body,
                 Font = new System.Drawing.Font("Segoe UI", 9.5f),
                 ForeColor = Color.FromArgb(50, 50, 50),
-                Location = new Point(24, dy),
+                Location = new Point(24, y),
                 Size = new Size(560, size.Height + 4),
             });
             // Adds 4 px padding to the label height plus a 22 px gap before the next title. For a
-            // 40 px body, dy moves by 66.
-            dy += (size.Height + 4) + 22;
+            // 40 px body, y moves by 66.
+            y += (size.Height + 4) + 22;
         }
 
         return panel;
