@@ -73,7 +73,7 @@ public class AppStoreForm : Form
 
         foreach (var app in _availableApps)
         {
-            var appPanel = CreateAppButton(app, yPos);
+            var appPanel = CreateAvailableAppRow(app, yPos);
             appListPanel.Controls.Add(appPanel);
             // Rows are 90 px tall, so a 100 px step leaves a 10 px gap. For example, the third row
             // starts at y = 210.
@@ -182,7 +182,7 @@ public class AppStoreForm : Form
     /// Each row takes one of three button states: blocked for non-work apps, a green "Installed"
     /// with no handler, or a clickable "Install".
     /// </summary>
-    private Panel CreateAppButton(JobowsApp app, int yPos)
+    private Panel CreateAvailableAppRow(JobowsApp app, int yPos)
     {
         var appPanel = new Panel
         {
