@@ -26,8 +26,8 @@ public sealed class JobowsProVideoForm : JobowsVideoFormBase
             // The first and last scenes share the logo layout and differ only in the subtitle.
             case 0:
             case 7:
-                Rectangle caseBounds = new(centerX - 90, centerY - 130, 180, 140);
-                DrawLogoWithAlpha(g, caseBounds, alpha);
+                Rectangle logoBounds = new(centerX - 90, centerY - 130, 180, 140);
+                DrawLogoWithAlpha(g, logoBounds, alpha);
                 DrawCentered(g, "JOBOWS PRO", new Font("Segoe UI", 27f, FontStyle.Bold), alpha, centerY + 30);
                 DrawCentered(g, sceneIndex == 0 ? "powered by Windows 11" : "Thanks for going Pro",
                     new Font("Segoe UI", 11f, FontStyle.Italic), alpha, centerY + 80, Color.LightGray);
