@@ -11,7 +11,7 @@ public static class JobowsLogo
 
         // Case body
         int caseWidth = (int)(bounds.Width * 0.9);
-        int caseHeight = (int)(bounds.Height * 0.5);
+        int caseHeight = bounds.Height / 2;
         Rectangle caseRect = new(
             bounds.X + (bounds.Width - caseWidth) / 2,
             bounds.Y + (int)(bounds.Height * 0.38),
