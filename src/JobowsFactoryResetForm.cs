@@ -117,8 +117,8 @@ public class JobowsFactoryResetForm : Form
             g.FillPath(fillBrush, fillPath);
         }
         using var smallFont = new System.Drawing.Font("Segoe UI", 9);
-        var pctSize = g.MeasureString("Resetting...", smallFont);
-        g.DrawString("Resetting...", smallFont, Brushes.Gray, cx - pctSize.Width / 2, barRect.Bottom + 10);
+        var statusSize = g.MeasureString("Resetting...", smallFont);
+        g.DrawString("Resetting...", smallFont, Brushes.Gray, cx - statusSize.Width / 2, barRect.Bottom + 10);
     }
 
     /// <summary>
